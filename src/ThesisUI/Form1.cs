@@ -72,18 +72,8 @@ namespace ThesisUI
             en.StudentName = studentEnTextBox.Text;
             en.DirectorInformation = directorEnTextBox.Text;
 
-            document.AbstractPageCn.Content = abstractCnTextBox.Text;
-            document.AbstractPageCn.Keywords.Clear();
-            foreach (string keyword in Split(keywordsCnTextBox.Text, "；", ";", "\r", "\n"))
-            {
-                document.AbstractPageCn.AddKeyword(keyword);
-            }
-            document.AbstractPageEn.Content = abstractEnTextBox.Text;
-            document.AbstractPageEn.Keywords.Clear();
-            foreach (string keyword in Split(keywordsEnTextBox.Text, "；", ";", "\r", "\n"))
-            {
-                document.AbstractPageEn.AddKeyword(keyword);
-            }
+            CollectAbstract(document.AbstractPageCn, abstractCnTextBox, keywordsCnTextBox);
+            CollectAbstract(document.AbstractPageEn, abstractEnTextBox, keywordsEnTextBox);
 
             document.ReferencesPage.References.Clear();
             foreach (string reference in Split(referencesTextBox.Text, "\r", "\n"))
@@ -91,6 +81,19 @@ namespace ThesisUI
                 document.ReferencesPage.AddReference(reference);
             }
             document.ThanksPage.Content = thanksTextBox.Text;
+        }
+
+        /// <summary>
+        /// 关键词在一个框中输入，以“；”“;”或换行分隔，逐个交给 AddKeyword。
+        /// </summary>
+        private static void CollectAbstract(AbstractPage page, TextBox content, TextBox keywords)
+        {
+            page.Content = content.Text;
+            page.Keywords.Clear();
+            foreach (string keyword in Split(keywords.Text, "；", ";", "\r", "\n"))
+            {
+                page.AddKeyword(keyword);
+            }
         }
 
         private void ShowFields()

@@ -75,7 +75,7 @@ namespace Thesis.Tests
                 Assert.Equal("中文题目", Find<TextBox>(form, "titleCnTextBox").Text);
                 Assert.Equal("Professor B", Find<TextBox>(form, "directorEnTextBox").Text);
                 Assert.Equal("排版；论文；格式；封面", Find<TextBox>(form, "keywordsCnTextBox").Text);
-                Assert.Equal("文献一\r\n文献二", Find<TextBox>(form, "referencesTextBox").Text.Replace("\r\n", "\n").Replace("\n", "\r\n"));
+                Assert.Equal(new[] { "文献一", "文献二" }, Find<TextBox>(form, "referencesTextBox").Lines);
                 var outline = Find<ListBox>(form, "outlineListBox");
                 Assert.Equal(new[] { "绪论", "　　背景" }, outline.Items.Cast<string>());
                 outline.SelectedIndex = 1;
