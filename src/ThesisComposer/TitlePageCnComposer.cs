@@ -128,7 +128,7 @@ namespace ThesisComposer
 			// field that would update later.
 			object format = "EEEE年O月";
 			object dateTimeType = false;
-			object dateTimeLanguage = WdDateLanguage.wdEnglishUS;
+			object dateTimeLanguage = WdDateLanguage.wdSimplifiedChinese;
 			sel.InsertDateTime(ref format, ref dateTimeType, ref missing, ref dateTimeLanguage, ref missing);
 			SelectionUtils.Collapse(ref sel);
         }

@@ -8,7 +8,7 @@ namespace Microsoft.Office.Interop.Word
     public enum WdCollapseDirection { wdCollapseStart, wdCollapseEnd }
     public enum WdBreakType { wdPageBreak, wdSectionBreakNextPage }
     public enum WdRowAlignment { wdAlignRowLeft, wdAlignRowCenter, wdAlignRowRight }
-    public enum WdDateLanguage { wdEnglishUS }
+    public enum WdDateLanguage { wdEnglishUS, wdSimplifiedChinese }
     public enum WdWindowState { wdWindowStateNormal, wdWindowStateMaximize }
     public enum WdHeaderFooterIndex { wdHeaderFooterPrimary }
     public enum WdPageNumberAlignment { wdAlignPageNumberCenter }

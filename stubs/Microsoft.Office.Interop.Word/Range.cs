@@ -205,7 +205,8 @@ namespace Microsoft.Office.Interop.Word
         }
 
         /// <summary>
-        /// 以文本插入今天的日期。"EEEE" 为中文数字的年，"O" 为中文数字的月；其余格式按美国英语。
+        /// 以文本插入今天的日期。语言为简体中文时，"EEEE" 为中文数字的年，"O" 为中文数字的月；
+        /// 其余按美国英语，这两个代码原样保留。
         /// </summary>
         public void InsertDateTime(ref object DateTimeFormat, ref object InsertAsField, ref object InsertAsFullWidth, ref object DateLanguage, ref object CalendarType)
         {
@@ -214,7 +215,7 @@ namespace Microsoft.Office.Interop.Word
             DateTime today = DateTime.Today;
             string year = string.Concat(today.Year.ToString().Select(c => digits[c - '0']));
             string month = today.Month < 10 ? digits[today.Month].ToString() : "十" + (today.Month > 10 ? digits[today.Month - 10].ToString() : "");
-            TypeText(format.Contains("E") ? format.Replace("EEEE", year).Replace("O", month) : today.ToString(format, CultureInfo.GetCultureInfo("en-US")));
+            TypeText((WdDateLanguage)DateLanguage == WdDateLanguage.wdSimplifiedChinese ? format.Replace("EEEE", year).Replace("O", month) : today.ToString(format, CultureInfo.GetCultureInfo("en-US")));
         }
     }
 
