@@ -124,12 +124,12 @@ namespace ThesisComposer
             sel.ParagraphFormat.Alignment = WdParagraphAlignment.wdAlignParagraphCenter;
             // 插入日期
             object missing = SelectionUtils.MISSING;
-			// Date picture for InsertDateTime; dateTimeType false inserts plain text rather than a
+			// Date picture for InsertDateTime; insertAsField false inserts plain text rather than a
 			// field that would update later.
 			object format = "EEEE年O月";
-			object dateTimeType = false;
+			object insertAsField = false;
 			object dateTimeLanguage = WdDateLanguage.wdSimplifiedChinese;
-			sel.InsertDateTime(ref format, ref dateTimeType, ref missing, ref dateTimeLanguage, ref missing);
+			sel.InsertDateTime(ref format, ref insertAsField, ref missing, ref dateTimeLanguage, ref missing);
 			SelectionUtils.Collapse(ref sel);
         }
     }

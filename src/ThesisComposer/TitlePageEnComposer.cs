@@ -100,9 +100,9 @@ namespace ThesisComposer
             object format = "MMMM yyyy";
             // False inserts the date as fixed text rather than a field. "MMMM yyyy" in US English
             // gives the full month name followed by a four-digit year.
-            object rangeFlag = false;
+            object insertAsField = false;
             object language = WdDateLanguage.wdEnglishUS;
-            sel.InsertDateTime(ref format, ref rangeFlag, ref missing, ref language, ref missing);
+            sel.InsertDateTime(ref format, ref insertAsField, ref missing, ref language, ref missing);
             SelectionUtils.Collapse(ref sel);
         }
     }
