@@ -66,9 +66,9 @@ namespace ThesisComposer
 
             // The fourth argument of Documents.Add is Visible, so this true shows the new
             // document. The other arguments are left as Missing.
-            object template = true;
+            object visible = true;
             object missing = Missing.Value;
-            Document doc = objApplication.Documents.Add(ref missing, ref missing, ref missing, ref template);
+            Document doc = objApplication.Documents.Add(ref missing, ref missing, ref missing, ref visible);
 
             Selection sel = doc.Application.Selection;
 
@@ -159,7 +159,7 @@ namespace ThesisComposer
 
             // Created up front because the same instance must run PreHoldPlace before the body and
             // Compose after it.
-            TableOfContentsPageComposer c = new TableOfContentsPageComposer();
+            TableOfContentsPageComposer tocComposer = new TableOfContentsPageComposer();
 
             // 标题页封面（中文）
             if (flags[0])
@@ -200,7 +200,7 @@ namespace ThesisComposer
 
             if (flags[5])
             {
-                c.PreHoldPlace(ref sel);
+                tocComposer.PreHoldPlace(ref sel);
             }
 
             // 正文
@@ -227,7 +227,7 @@ namespace ThesisComposer
             // 目录
             if (flags[5])
             {
-                c.Compose(ref sel);
+                tocComposer.Compose(ref sel);
             }
         }
 
